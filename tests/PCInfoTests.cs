@@ -1,0 +1,28 @@
+using System.IO;
+using scriptLibrary;
+using Xunit;
+
+namespace tests
+{
+	public class PCInfoTests
+	{
+		static string tempFolder()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + "/";
+			Directory.CreateDirectory(dir);
+			return dir;
+		}
+
+		[Fact]
+		public void getINIValueReadsKeys()
+		{
+			string file = tempFolder() + "a.ini";
+			File.WriteAllText(file, "[Main]\r\nPCBRAND=HP\r\nModelNumber=Ab-1\r\nISO_COUNTRY=FR\r\n");
+			PCInfo info = new PCInfo();
+			Assert.Equal("HP", info.getINIValue(file, "PCBRAND="));
+			Assert.Equal("Ab-1", info.getINIValue(file, "modelnumber="));
+			Assert.Equal("", info.getINIValue(file, "BUILD_ID="));
+			Assert.Equal("", info.getINIValue(file + "x", "PCBRAND="));
+		}
+	}
+}
