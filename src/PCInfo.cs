@@ -36,17 +36,13 @@ namespace scriptLibrary
 				{
 					FileInfo fi = new FileInfo(RSFile);
 					StreamReader sr = fi.OpenText();
-					string rstoneStr1 = sr.ReadToEnd();
+					string rstoneStr1 = "\r\n" + sr.ReadToEnd() + "\r\n";
 					string rstoneStr2 = rstoneStr1.ToLower();
-					// The key match ignores case and can also hit inside a longer key name; the
-					// value is cut from the original text, so its casing is kept.
-					int indexOf = rstoneStr2.IndexOf(searchStr.ToLower());
-					// Only matches after position zero count, so a key on the file's very first
-					// line yields an empty value.
+					// The key match ignores case and starts a line; the value is cut from the
+					// original text, so its casing is kept.
+					int indexOf = rstoneStr2.IndexOf("\n" + searchStr.ToLower()) + 1;
 					if (indexOf>0)
                     {
-						// The value must end with CRLF; a last line without a line break yields an
-						// empty value.
 						int lineEnd = rstoneStr1.IndexOf("\r\n", indexOf);
 						if (lineEnd>0)
                         {

@@ -24,5 +24,16 @@ namespace tests
 			Assert.Equal("", info.getINIValue(file, "BUILD_ID="));
 			Assert.Equal("", info.getINIValue(file + "x", "PCBRAND="));
 		}
+
+		[Fact]
+		public void getINIValueReadsFirstLastAndExactKey()
+		{
+			string file = tempFolder() + "a.ini";
+			File.WriteAllText(file, "PCBRAND=HP\r\nXBUILD_ID=1\r\nBUILD_ID=2\r\nISO_COUNTRY=FR");
+			PCInfo info = new PCInfo();
+			Assert.Equal("HP", info.getINIValue(file, "PCBRAND="));
+			Assert.Equal("2", info.getINIValue(file, "BUILD_ID="));
+			Assert.Equal("FR", info.getINIValue(file, "ISO_COUNTRY="));
+		}
 	}
 }
