@@ -1,11 +1,23 @@
+using System;
+using System.Globalization;
 using System.IO;
 using scriptLibrary;
 using Xunit;
 
 namespace tests
 {
+	// These tests set the working folder and environment, so they stay in this one class.
 	public class PCInfoTests
 	{
+		static string stub = typeof(com.hp.cpc.checkMUI).Assembly.Location;
+		static string dllPath = @"\MellaDor\HP ASL\checkmui.dll";
+
+		public PCInfoTests()
+		{
+			Environment.SetEnvironmentVariable("ProgramFiles", null);
+			Environment.SetEnvironmentVariable("ProgramFiles(x86)", null);
+		}
+
 		static string tempFolder()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + "/";
@@ -34,6 +46,34 @@ namespace tests
 			Assert.Equal("HP", info.getINIValue(file, "PCBRAND="));
 			Assert.Equal("2", info.getINIValue(file, "BUILD_ID="));
 			Assert.Equal("FR", info.getINIValue(file, "ISO_COUNTRY="));
+		}
+
+		[Fact]
+		public void constructorFillsFields()
+		{
+			string dir = tempFolder();
+			File.WriteAllText(dir + @"C:\hp\bin\RstonePost.ini", "[Main]\r\nPCBRAND=HP\r\nSerialNumber=S1\r\n");
+			File.Copy(stub, dir + dllPath);
+			Environment.CurrentDirectory = dir;
+			Environment.SetEnvironmentVariable("ProgramFiles", dir);
+			CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
+			PCInfo info = new PCInfo();
+			Assert.Equal("HP", info.brand);
+			Assert.Equal("S1", info.serialNumber);
+			Assert.Equal("de", info.lang);
+			Assert.Equal("DE", info.country);
+		}
+
+		[Fact]
+		public void getCurrentLocaleIdTriesX86ThenDefault()
+		{
+			string dir = tempFolder();
+			Environment.SetEnvironmentVariable("ProgramFiles", dir + "none/");
+			Environment.SetEnvironmentVariable("ProgramFiles(x86)", dir);
+			CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
+			Assert.Equal("en-US", new PCInfo().getCurrentLocaleId());
+			File.Copy(stub, dir + dllPath);
+			Assert.Equal("fr-FR", new PCInfo().getCurrentLocaleId());
 		}
 	}
 }
