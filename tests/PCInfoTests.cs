@@ -52,16 +52,13 @@ namespace tests
 		public void constructorFillsFields()
 		{
 			string dir = tempFolder();
-			File.WriteAllText(dir + @"C:\hp\bin\RstonePost.ini", "[Main]\r\nPCBRAND=HP\r\nSerialNumber=S1\r\n");
+			File.WriteAllText(dir + @"C:\hp\bin\RstonePost.ini", "[Main]\r\nPCBRAND=HP\r\nPCSUBBRAND=Pav\r\nBUILD_ID=B1\r\nModelNumber=M1\r\nProductNumber=P1\r\nSerialNumber=S1\r\nISO_COUNTRY=AT\r\n");
 			File.Copy(stub, dir + dllPath);
 			Environment.CurrentDirectory = dir;
 			Environment.SetEnvironmentVariable("ProgramFiles", dir);
 			CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
 			PCInfo info = new PCInfo();
-			Assert.Equal("HP", info.brand);
-			Assert.Equal("S1", info.serialNumber);
-			Assert.Equal("de", info.lang);
-			Assert.Equal("DE", info.country);
+			Assert.Equal("HP Pav B1 M1 P1 S1 AT de DE", string.Join(" ", info.brand, info.subBrand, info.buildId, info.model, info.productNumber, info.serialNumber, info.isoCountry, info.lang, info.country));
 		}
 
 		[Fact]
