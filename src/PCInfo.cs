@@ -37,10 +37,11 @@ namespace scriptLibrary
 					FileInfo fi = new FileInfo(RSFile);
 					StreamReader sr = fi.OpenText();
 					string rstoneStr1 = "\r\n" + sr.ReadToEnd() + "\r\n";
-					string rstoneStr2 = rstoneStr1.ToLower();
+					sr.Close();
+					string rstoneStr2 = rstoneStr1.ToLowerInvariant();
 					// The key match ignores case and starts a line; the value is cut from the
 					// original text, so its casing is kept.
-					int indexOf = rstoneStr2.IndexOf("\n" + searchStr.ToLower()) + 1;
+					int indexOf = rstoneStr2.IndexOf("\n" + searchStr.ToLowerInvariant()) + 1;
 					if (indexOf>0)
                     {
 						int lineEnd = rstoneStr1.IndexOf("\r\n", indexOf);
